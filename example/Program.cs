@@ -19,7 +19,8 @@ CombatMusicInstaller combat = new();
 CriAtomSourceInstaller source = new();
 CriWareProjectInstaller project = new();
 PlayerDefaultSoundInstaller player = new();
-foreach (MonoInstaller installer in new MonoInstaller[] { combat, source, project, player })
+MonoInstaller[] installers = { combat, source, project, player };
+foreach (MonoInstaller installer in installers)
 	Console.WriteLine($"created {installer.GetType().Name} at 0x{installer.Pointer:x}");
 
 Console.WriteLine($"PlayerDefaultSoundInstaller._playerFootTransform before it is set: {player._playerFootTransform?.Pointer.ToString("x") ?? "null"}");
@@ -34,7 +35,7 @@ Console.WriteLine($"CriAtomSourceInstaller.criAtomSource 0x{source.criAtomSource
 Console.WriteLine($"CriWareProjectInstaller.criAtom 0x{project.criAtom.Pointer:x}, criWareInitializer 0x{project.criWareInitializer.Pointer:x}, criAtomSource 0x{project.criAtomSource.Pointer:x}");
 Console.WriteLine($"PlayerDefaultSoundInstaller._playerFootTransform 0x{player._playerFootTransform.Pointer:x}");
 
-foreach (MonoInstaller installer in new MonoInstaller[] { combat, source, project, player })
+foreach (MonoInstaller installer in installers)
 	installer.InstallBindings();
 
 PlayerDefaultSoundInstaller wrapped = new(player.Pointer);
