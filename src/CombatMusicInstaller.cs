@@ -24,7 +24,7 @@ public class CombatMusicInstaller : MonoInstaller
 		IntPtr ptr_ = IntPtr.Zero;
 		// The method is resolved through the object's virtual table, so an override in a native
 		// subclass runs instead.
-		IL2CPP.il2cpp_runtime_invoke(IL2CPP.il2cpp_object_get_virtual_method(IL2CPP.Il2CppObjectBaseToPtr(this), CombatMusicInstaller.NativeMethodInfoPtr_InstallBindings_Public_Virtual_Void_0), IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)null, ref ptr_);
+		IL2CPP.il2cpp_runtime_invoke(IL2CPP.il2cpp_object_get_virtual_method(IL2CPP.Il2CppObjectBaseToPtr(this), CombatMusicInstaller.NativeMethodInfoPtr_InstallBindings_Public_Virtual_Void_0), IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, ref ptr_);
 		// A native exception is stored in ptr_ and rethrown here as a managed one.
 		Il2CppException.RaiseExceptionIfNecessary(ptr_);
 	}
@@ -32,7 +32,7 @@ public class CombatMusicInstaller : MonoInstaller
 	public unsafe CombatMusicInstaller() : this(IL2CPP.il2cpp_object_new(Il2CppClassPointerStore<CombatMusicInstaller>.NativeClassPtr))
 	{
 		IntPtr ptr_ = IntPtr.Zero;
-		IL2CPP.il2cpp_runtime_invoke(CombatMusicInstaller.NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)null, ref ptr_);
+		IL2CPP.il2cpp_runtime_invoke(CombatMusicInstaller.NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, ref ptr_);
 		Il2CppException.RaiseExceptionIfNecessary(ptr_);
 	}
 

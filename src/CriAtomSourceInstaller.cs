@@ -21,7 +21,7 @@ public class CriAtomSourceInstaller : MonoInstaller<CriAtomSourceInstaller>
 	{
 		IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
 		IntPtr ptr_ = IntPtr.Zero;
-		IL2CPP.il2cpp_runtime_invoke(IL2CPP.il2cpp_object_get_virtual_method(IL2CPP.Il2CppObjectBaseToPtr(this), CriAtomSourceInstaller.NativeMethodInfoPtr_InstallBindings_Public_Virtual_Void_0), IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)null, ref ptr_);
+		IL2CPP.il2cpp_runtime_invoke(IL2CPP.il2cpp_object_get_virtual_method(IL2CPP.Il2CppObjectBaseToPtr(this), CriAtomSourceInstaller.NativeMethodInfoPtr_InstallBindings_Public_Virtual_Void_0), IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, ref ptr_);
 		Il2CppException.RaiseExceptionIfNecessary(ptr_);
 	}
 
@@ -33,7 +33,7 @@ public class CriAtomSourceInstaller : MonoInstaller<CriAtomSourceInstaller>
 	public unsafe CriAtomSourceInstaller() : this(IL2CPP.il2cpp_object_new(Il2CppClassPointerStore<CriAtomSourceInstaller>.NativeClassPtr))
 	{
 		IntPtr ptr_ = IntPtr.Zero;
-		IL2CPP.il2cpp_runtime_invoke(CriAtomSourceInstaller.NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)null, ref ptr_);
+		IL2CPP.il2cpp_runtime_invoke(CriAtomSourceInstaller.NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, ref ptr_);
 		Il2CppException.RaiseExceptionIfNecessary(ptr_);
 	}
 
