@@ -21,19 +21,19 @@ public class CombatMusicInstaller : MonoInstaller
 	{
 		// Only the not-null check on this matters here; the pointer it returns is discarded.
 		IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-		IntPtr ptr_ = IntPtr.Zero;
+		IntPtr nativeException = IntPtr.Zero;
 		// The method is resolved through the object's virtual table, so an override in a native
 		// subclass runs instead.
-		IL2CPP.il2cpp_runtime_invoke(IL2CPP.il2cpp_object_get_virtual_method(IL2CPP.Il2CppObjectBaseToPtr(this), CombatMusicInstaller.NativeMethodInfoPtr_InstallBindings_Public_Virtual_Void_0), IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, ref ptr_);
-		// A native exception is stored in ptr_ and rethrown here as a managed one.
-		Il2CppException.RaiseExceptionIfNecessary(ptr_);
+		IL2CPP.il2cpp_runtime_invoke(IL2CPP.il2cpp_object_get_virtual_method(IL2CPP.Il2CppObjectBaseToPtr(this), CombatMusicInstaller.NativeMethodInfoPtr_InstallBindings_Public_Virtual_Void_0), IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, ref nativeException);
+		// A native exception is stored in nativeException and rethrown here as a managed one.
+		Il2CppException.RaiseExceptionIfNecessary(nativeException);
 	}
 
 	public unsafe CombatMusicInstaller() : this(IL2CPP.il2cpp_object_new(Il2CppClassPointerStore<CombatMusicInstaller>.NativeClassPtr))
 	{
-		IntPtr ptr_ = IntPtr.Zero;
-		IL2CPP.il2cpp_runtime_invoke(CombatMusicInstaller.NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, ref ptr_);
-		Il2CppException.RaiseExceptionIfNecessary(ptr_);
+		IntPtr nativeException = IntPtr.Zero;
+		IL2CPP.il2cpp_runtime_invoke(CombatMusicInstaller.NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, ref nativeException);
+		Il2CppException.RaiseExceptionIfNecessary(nativeException);
 	}
 
 	static CombatMusicInstaller()

@@ -20,16 +20,16 @@ public class CriWareProjectInstaller : MonoInstaller
 	public unsafe override void InstallBindings()
 	{
 		IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-		IntPtr ptr_ = IntPtr.Zero;
-		IL2CPP.il2cpp_runtime_invoke(IL2CPP.il2cpp_object_get_virtual_method(IL2CPP.Il2CppObjectBaseToPtr(this), CriWareProjectInstaller.NativeMethodInfoPtr_InstallBindings_Public_Virtual_Void_0), IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, ref ptr_);
-		Il2CppException.RaiseExceptionIfNecessary(ptr_);
+		IntPtr nativeException = IntPtr.Zero;
+		IL2CPP.il2cpp_runtime_invoke(IL2CPP.il2cpp_object_get_virtual_method(IL2CPP.Il2CppObjectBaseToPtr(this), CriWareProjectInstaller.NativeMethodInfoPtr_InstallBindings_Public_Virtual_Void_0), IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, ref nativeException);
+		Il2CppException.RaiseExceptionIfNecessary(nativeException);
 	}
 
 	public unsafe CriWareProjectInstaller() : this(IL2CPP.il2cpp_object_new(Il2CppClassPointerStore<CriWareProjectInstaller>.NativeClassPtr))
 	{
-		IntPtr ptr_ = IntPtr.Zero;
-		IL2CPP.il2cpp_runtime_invoke(CriWareProjectInstaller.NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, ref ptr_);
-		Il2CppException.RaiseExceptionIfNecessary(ptr_);
+		IntPtr nativeException = IntPtr.Zero;
+		IL2CPP.il2cpp_runtime_invoke(CriWareProjectInstaller.NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, ref nativeException);
+		Il2CppException.RaiseExceptionIfNecessary(nativeException);
 	}
 
 	static CriWareProjectInstaller()

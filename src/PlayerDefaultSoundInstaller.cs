@@ -20,11 +20,11 @@ public class PlayerDefaultSoundInstaller : MonoInstaller
 	public unsafe override void InstallBindings()
 	{
 		IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-		IntPtr ptr_ = IntPtr.Zero;
+		IntPtr nativeException = IntPtr.Zero;
 		// The method is resolved through the virtual table, so a native override runs, and any
-		// native exception comes back in ptr_.
-		IL2CPP.il2cpp_runtime_invoke(IL2CPP.il2cpp_object_get_virtual_method(IL2CPP.Il2CppObjectBaseToPtr(this), PlayerDefaultSoundInstaller.NativeMethodInfoPtr_InstallBindings_Public_Virtual_Void_0), IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, ref ptr_);
-		Il2CppException.RaiseExceptionIfNecessary(ptr_);
+		// native exception comes back in nativeException.
+		IL2CPP.il2cpp_runtime_invoke(IL2CPP.il2cpp_object_get_virtual_method(IL2CPP.Il2CppObjectBaseToPtr(this), PlayerDefaultSoundInstaller.NativeMethodInfoPtr_InstallBindings_Public_Virtual_Void_0), IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, ref nativeException);
+		Il2CppException.RaiseExceptionIfNecessary(nativeException);
 	}
 
 	/// <summary>
@@ -33,9 +33,9 @@ public class PlayerDefaultSoundInstaller : MonoInstaller
 	/// </summary>
 	public unsafe PlayerDefaultSoundInstaller() : this(IL2CPP.il2cpp_object_new(Il2CppClassPointerStore<PlayerDefaultSoundInstaller>.NativeClassPtr))
 	{
-		IntPtr ptr_ = IntPtr.Zero;
-		IL2CPP.il2cpp_runtime_invoke(PlayerDefaultSoundInstaller.NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, ref ptr_);
-		Il2CppException.RaiseExceptionIfNecessary(ptr_);
+		IntPtr nativeException = IntPtr.Zero;
+		IL2CPP.il2cpp_runtime_invoke(PlayerDefaultSoundInstaller.NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, ref nativeException);
+		Il2CppException.RaiseExceptionIfNecessary(nativeException);
 	}
 
 	static PlayerDefaultSoundInstaller()
